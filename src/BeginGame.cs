@@ -37,6 +37,8 @@ public class BeginGame : MonoBehaviour
             } else
             {
                 xEnd = true;
+                // The opening is over once the rise and the drift to x = -5 have ended.
+                cutSceneFinished = true;
             }
             if (transform.position.z < 0.5 && !zEnd)
             {
