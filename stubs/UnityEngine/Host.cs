@@ -64,7 +64,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour b in Behaviours(true)) Send(b, "FixedUpdate");
             foreach (Collider2D c in scene.SelectMany(g => g.GetComponents<Collider2D>())) c.touchedLayers = 0;
-            foreach ((Collider2D a, Collider2D b) in contacts.ToList())
+            foreach ((Collider2D a, Collider2D b) in contacts)
             {
                 if (Physics2D.Ignored(a, b)) continue;
                 Meet(a, b);
