@@ -91,7 +91,7 @@ namespace UnityEngine
             }
         }
 
-        // The enabled behaviours, started or not, of the objects still in the scene, looked at as they come.
+        // The enabled behaviours that have (or have not) started, of the objects still in the scene, looked at as they come.
         static IEnumerable<MonoBehaviour> Behaviours(bool started)
         {
             foreach (GameObject g in scene.ToList())
