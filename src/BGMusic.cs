@@ -38,7 +38,7 @@ public class BGMusic : MonoBehaviour {
     /// </summary>
     void volLerp(int index, float targetVol, float lerpTime){
         if (lerpTime != 0){
-            if(music[index].volume < targetVol) {
+            if(music[index].volume != targetVol) {
                 music[index].volume = Mathf.Lerp(music[index].volume, targetVol, Time.deltaTime / lerpTime);
             } 
         }

@@ -42,7 +42,7 @@ public class BeginGame : MonoBehaviour
             }
             if (transform.position.z < 0.5 && !zEnd)
             {
-                transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - 0.1f);
+                transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 0.1f);
             } else
             {
                 zEnd = true;

@@ -45,6 +45,9 @@ public class GameTests
         Assert.True(Get("Player").GetComponent<Player>().enabled);
         Run("D");
         Assert.Equal(1.5f, Body("Player").velocity.x);
+        // z moves to 0.5 in steps of 0.1 and stays there.
+        Frames(5);
+        Assert.Equal(0.5f, Get("Player").transform.position.z, 5);
     }
 
     [Fact]
@@ -172,6 +175,8 @@ public class GameTests
         Assert.InRange(tracks[0].volume, 0.01f, 0.03f);
         Run("music 1 0.5 0");
         Assert.Equal(0.5f, tracks[1].volume);
+        Run("music 1 0 2");
+        Assert.InRange(tracks[1].volume, 0.49f, 0.499f);
     }
 
     [Fact]
