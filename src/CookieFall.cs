@@ -33,11 +33,11 @@ public class CookieFall : MonoBehaviour
             cookie.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
             cookie.GetComponent<Rigidbody2D>().AddForce(cookieForce, ForceMode2D.Impulse);
 
-            GameObject boy = GameObject.Find("Girl");
+            GameObject girl = GameObject.Find("Girl");
             // Girl plays animation "cookieHasFallen"
-            boy.GetComponent<Animator>().SetTrigger("cookieHasFallen");
+            girl.GetComponent<Animator>().SetTrigger("cookieHasFallen");
             // Makes the girl stand alone
-            boy.GetComponent<FixedJoint2D>().enabled = false;
+            girl.GetComponent<FixedJoint2D>().enabled = false;
             done = true;
         }
     }
